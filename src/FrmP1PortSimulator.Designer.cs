@@ -210,6 +210,7 @@ namespace P1Simulator
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.ClientSize = new System.Drawing.Size(396, 333);
             this.Controls.Add(this.rdbTransmit);
             this.Controls.Add(this.gbTariff);
