@@ -33,7 +33,16 @@ namespace P1Simulator
             P1serialPort.Handshake = Handshake.None;
             P1serialPort.ReadTimeout = 500;
             P1serialPort.WriteTimeout = 500;
-            P1serialPort.Open();
+            try
+            {
+                P1serialPort.Open();
+            }
+            catch (Exception ex)
+            {
+                // A port in use or removed since the list was read is reported; nothing starts.
+                MessageBox.Show("Cannot open " + P1serialPort.PortName + ": " + ex.Message);
+                return;
+            }
             SendTelegramTimer.Interval = 2000;
             SendTelegramTimer.Enabled = true;
             cmbComPort.Enabled = false;

@@ -100,25 +100,38 @@ namespace P1Simulator.Tests
             Assert.False(Field<Button>("btnStartSimulation").Enabled);
         }
 
-        [Fact]
-        public void StartSimulation_WithNoPortChosen_ShowsTheMessageAndOpensNothing()
+        // Clicks "Start P1 Simulation" and closes the message box it shows; returns the box's strings.
+        List<string> ClickStartAndCloseTheMessage()
         {
-            string message = null;
+            var shown = new List<string>();
             var closer = new System.Windows.Forms.Timer { Interval = 200 };
             closer.Tick += (s, e) =>
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
                 {
-                    message = dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Select(f => f.GetValue(dialog) as string).FirstOrDefault(v => v == "Please select a COM port");
+                    shown.AddRange(dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Select(f => f.GetValue(dialog) as string).Where(v => v != null));
                     dialog.Close();
                 }
             };
             closer.Start();
             Field<Button>("btnStartSimulation").PerformClick();
             closer.Stop();
-            Assert.Equal("Please select a COM port", message);
+            return shown;
+        }
+
+        [Fact]
+        public void StartSimulation_WithNoPortChosenOrAPortThatIsGone_ShowsAMessageAndStartsNothing()
+        {
+            Assert.Contains("Please select a COM port", ClickStartAndCloseTheMessage());
+            reader.Kill();
+            reader.WaitForExit();
+            File.Delete(ReaderPort);
+            Field<ComboBox>("cmbComPort").SelectedItem = ReaderPort;
+            Assert.Contains(ClickStartAndCloseTheMessage(), m => m.StartsWith("Cannot open " + ReaderPort + ": "));
             Assert.False(Field<SerialPort>("P1serialPort").IsOpen);
+            Assert.False(Field<System.Windows.Forms.Timer>("SendTelegramTimer").Enabled);
+            Assert.True(Field<ComboBox>("cmbComPort").Enabled);
             Assert.True(Field<Button>("btnStartSimulation").Enabled);
         }
 
