@@ -58,10 +58,10 @@ namespace P1Simulator
             // Stopped during the tick and restarted at the end so the Interval chosen below
             // applies from here on.
             SendTelegramTimer.Enabled = false;
-            // Watts divided by 3600 give the Wh of one second, e.g. 1800 W adds 0.5 Wh to the
-            // counter of the active tariff.
-            double powerhWatt = Injection / 3600;
-            double toadd = Consumption / 3600; ;
+            // Watts divided by 3600 give the Wh of one second, e.g. 1800 W adds 0.5 Wh a second to
+            // the counter of the active tariff, for the seconds of the Interval that just ran.
+            double powerhWatt = Injection / 3600 * SendTelegramTimer.Interval / 1000;
+            double toadd = Consumption / 3600 * SendTelegramTimer.Interval / 1000; ;
             if (Tariff == 1)
             {
                 CountC1 += toadd;

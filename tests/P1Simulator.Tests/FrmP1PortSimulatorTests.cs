@@ -143,7 +143,7 @@ namespace P1Simulator.Tests
             StartSimulation();
             var labels = new[] { "lblCountC1", "lblCountC2", "lblCountI1", "lblCountI2" }.Select(Field<Label>).ToArray();
             PumpUntil(() => labels[0].Text.EndsWith("kWh"));
-            Assert.Equal(new[] { "Consumption Tariff 1: 12.923 kWh", "Consumption Tariff 2: 0.622 kWh", "Injection Tariff 1: 2.467 kWh", "Injection Tariff 2: 0.035 kWh" },
+            Assert.Equal(new[] { "Consumption Tariff 1: 12.923 kWh", "Consumption Tariff 2: 0.622 kWh", "Injection Tariff 1: 2.467 kWh", "Injection Tariff 2: 0.036 kWh" },
                 labels.Select(l => l.Text));
         }
 
@@ -155,7 +155,7 @@ namespace P1Simulator.Tests
             PumpUntil(() => Field<RadioButton>("rdbTransmit").Checked);
             Assert.True(Field<RadioButton>("rdbTransmit").Checked);
             Assert.Equal(1000, Field<System.Windows.Forms.Timer>("SendTelegramTimer").Interval);
-            Assert.Equal("Consumption Tariff 1: 12.924 kWh", Field<Label>("lblCountC1").Text);
+            Assert.Equal("Consumption Tariff 1: 12.925 kWh", Field<Label>("lblCountC1").Text);
 
             string Received() { lock (received) return received.ToString(); }
             PumpUntil(() => Received().EndsWith("\r\n") && Received().Contains("!"));
@@ -165,7 +165,7 @@ namespace P1Simulator.Tests
             Assert.Equal("BB3D", crc.Invoke(null, new object[] { "123456789" }));
             Assert.Equal(crc.Invoke(null, new object[] { telegram.Substring(0, end) }) + "\r\n", telegram.Substring(end));
             Assert.StartsWith("/FLU5\\253770234_A\r\n", telegram);
-            foreach (string line in new[] { "1-0:1.8.1(000012.924*kWh)", "1-0:1.8.2(000000.622*kWh)", "1-0:2.8.1(000002.467*kWh)", "1-0:2.8.2(000000.034*kWh)",
+            foreach (string line in new[] { "1-0:1.8.1(000012.925*kWh)", "1-0:1.8.2(000000.622*kWh)", "1-0:2.8.1(000002.467*kWh)", "1-0:2.8.2(000000.034*kWh)",
                 "0-0:96.14.0(0001)", "1-0:1.7.0(03.600*kW)", "1-0:2.7.0(00.000*kW)", "1-0:31.7.0(015.65*A)" })
                 Assert.Contains("\r\n" + line + "\r\n", telegram);
         }
