@@ -16,6 +16,7 @@ namespace P1Simulator
             if (disposing && (components != null))
             {
                 components.Dispose();
+                P1serialPort.Dispose();
             }
             base.Dispose(disposing);
         }
