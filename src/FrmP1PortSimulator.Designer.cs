@@ -36,7 +36,7 @@ namespace P1Simulator
             this.SendTelegramTimer = new System.Windows.Forms.Timer(this.components);
             this.txtPower = new System.Windows.Forms.TextBox();
             this.lblConsumption = new System.Windows.Forms.Label();
-            this.btmConsumption = new System.Windows.Forms.Button();
+            this.btnConsumption = new System.Windows.Forms.Button();
             this.btnInjection = new System.Windows.Forms.Button();
             this.lblInjection = new System.Windows.Forms.Label();
             this.lblCountC1 = new System.Windows.Forms.Label();
@@ -90,16 +90,16 @@ namespace P1Simulator
             this.lblConsumption.TabIndex = 3;
             this.lblConsumption.Text = "0 W";
             // 
-            // btmConsumption
+            // btnConsumption
             // 
-            this.btmConsumption.AllowDrop = true;
-            this.btmConsumption.Location = new System.Drawing.Point(115, 151);
-            this.btmConsumption.Name = "btmConsumption";
-            this.btmConsumption.Size = new System.Drawing.Size(151, 23);
-            this.btmConsumption.TabIndex = 4;
-            this.btmConsumption.Text = "set as CONSUMPTION";
-            this.btmConsumption.UseVisualStyleBackColor = true;
-            this.btmConsumption.Click += new System.EventHandler(this.btmConsumption_Click);
+            this.btnConsumption.AllowDrop = true;
+            this.btnConsumption.Location = new System.Drawing.Point(115, 151);
+            this.btnConsumption.Name = "btnConsumption";
+            this.btnConsumption.Size = new System.Drawing.Size(151, 23);
+            this.btnConsumption.TabIndex = 4;
+            this.btnConsumption.Text = "set as CONSUMPTION";
+            this.btnConsumption.UseVisualStyleBackColor = true;
+            this.btnConsumption.Click += new System.EventHandler(this.btnConsumption_Click);
             // 
             // btnInjection
             // 
@@ -221,7 +221,7 @@ namespace P1Simulator
             this.Controls.Add(this.lblCountC1);
             this.Controls.Add(this.lblInjection);
             this.Controls.Add(this.btnInjection);
-            this.Controls.Add(this.btmConsumption);
+            this.Controls.Add(this.btnConsumption);
             this.Controls.Add(this.lblConsumption);
             this.Controls.Add(this.txtPower);
             this.Controls.Add(this.cmbComPort);
@@ -243,7 +243,7 @@ namespace P1Simulator
         private System.Windows.Forms.Timer SendTelegramTimer;
         private System.Windows.Forms.TextBox txtPower;
         private System.Windows.Forms.Label lblConsumption;
-        private System.Windows.Forms.Button btmConsumption;
+        private System.Windows.Forms.Button btnConsumption;
         private System.Windows.Forms.Button btnInjection;
         private System.Windows.Forms.Label lblInjection;
         private System.Windows.Forms.Label lblCountC1;

@@ -113,7 +113,7 @@ namespace P1Simulator
             }
         }
 
-        private void btmConsumption_Click(object sender, EventArgs e)
+        private void btnConsumption_Click(object sender, EventArgs e)
         {
             // Consumption and injection are exclusive; setting one resets the other to 0.
             Consumption = getPower();

@@ -80,7 +80,7 @@ namespace P1Simulator.Tests
         {
             var consumption = Field<Label>("lblConsumption");
             var injection = Field<Label>("lblInjection");
-            SetPower("1800", "btmConsumption");
+            SetPower("1800", "btnConsumption");
             Assert.Equal(("1800 W", "0 W"), (consumption.Text, injection.Text));
             SetPower("750", "btnInjection");
             Assert.Equal(("0 W", "750 W"), (consumption.Text, injection.Text));
@@ -150,7 +150,7 @@ namespace P1Simulator.Tests
         [Fact]
         public void Tick_WithTheReader_WritesATelegramWithItsCrc_AndSetsTheTxMark()
         {
-            SetPower("3600", "btmConsumption");
+            SetPower("3600", "btnConsumption");
             StartSimulation();
             PumpUntil(() => Field<RadioButton>("rdbTransmit").Checked);
             Assert.True(Field<RadioButton>("rdbTransmit").Checked);
