@@ -28,7 +28,7 @@ namespace P1Simulator
             P1serialPort.BaudRate = 115200;
 
             P1serialPort.Parity = Parity.None;
-            P1serialPort.DataBits = 8; // 8
+            P1serialPort.DataBits = 8;
             P1serialPort.StopBits = StopBits.One;
             P1serialPort.Handshake = Handshake.None;
             P1serialPort.ReadTimeout = 500;
@@ -51,7 +51,7 @@ namespace P1Simulator
 
         double Consumption = 0, Injection = 0; //power in W
         double CountC1 = 12923, CountC2 = 622;
-        double CountI1 = 2467, CountI2 = 34;   // energie counters in in Wh
+        double CountI1 = 2467, CountI2 = 34;   // energy counters in Wh
         int Tariff = 1;
         private void SendTelegramTimer_Tick(object sender, EventArgs e)
         {
@@ -60,18 +60,18 @@ namespace P1Simulator
             SendTelegramTimer.Enabled = false;
             // Watts divided by 3600 give the Wh of one second, e.g. 1800 W adds 0.5 Wh a second to
             // the counter of the active tariff, for the seconds of the Interval that just ran.
-            double powerhWatt = Injection / 3600 * SendTelegramTimer.Interval / 1000;
-            double toadd = Consumption / 3600 * SendTelegramTimer.Interval / 1000; ;
+            double injectionToAdd = Injection / 3600 * SendTelegramTimer.Interval / 1000;
+            double consumptionToAdd = Consumption / 3600 * SendTelegramTimer.Interval / 1000;
             if (Tariff == 1)
             {
-                CountC1 += toadd;
-                CountI1 += powerhWatt;
+                CountC1 += consumptionToAdd;
+                CountI1 += injectionToAdd;
             }
             else
             {
 
-                CountC2 += toadd;
-                CountI2 += powerhWatt;
+                CountC2 += consumptionToAdd;
+                CountI2 += injectionToAdd;
             }
             lblCountC1.Text = "Consumption Tariff 1: " + Math.Round(CountC1 / 1000, 3).ToString() + " kWh";
             lblCountC2.Text = "Consumption Tariff 2: " + Math.Round(CountC2 / 1000, 3).ToString() + " kWh";
@@ -107,7 +107,7 @@ namespace P1Simulator
                 // Text that is not an Int32, such as empty, decimal or too large input, gives 0 W.
                 return Convert.ToInt32(txtPower.Text);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return 0;
             }
