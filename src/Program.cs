@@ -8,8 +8,8 @@ namespace P1Simulator
         [STAThread]
         static void Main()
         {
+            // Applies visual styles and the text rendering setting before the form is built.
             ApplicationConfiguration.Initialize();
-            // Applies visual style and DPI settings before the form is built.
             Application.Run(new FrmP1PortSimulator());
         }
     }
